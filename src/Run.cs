@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the run effect on the current player, whichever form it has.
+/// </summary>
+public class Run : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (GameObject.FindGameObjectWithTag("Player") != null)
+		{
+			gameObject.transform.position = GameObject.FindGameObjectWithTag("Player").transform.position;
+		}
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Test : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// Invoke is queued every frame, so after 2 s these calls repeat each frame.
+		Invoke("aaa", 2);
+		Invoke("bbb", 3);
+	}
+	
+	void aaa()
+	{
+		// Throws if there is no Body child.
+		GameObject GObody = gameObject.transform.FindChild("Body").gameObject;
+		GObody.SetActive(false);
+	}
+	
+	void bbb()
+	{
+		GameObject Particles = gameObject.transform.FindChild("Particles").gameObject;
+		Particles.SetActive(true);
+	}
+}
