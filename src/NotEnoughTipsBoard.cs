@@ -55,7 +55,7 @@ public class NotEnoughTipsBoard : MonoBehaviour
 	
 	void OnCancelClick()
 	{
-		// m_CancelFuc is never invoked here.
+		m_CancelFuc();
 		gameObject.SetActive(false);
 	}
 }

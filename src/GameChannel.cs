@@ -1,0 +1,5 @@
+public enum GameChannel
+{
+	Channel_Default,
+	Channel_Telecom,
+}

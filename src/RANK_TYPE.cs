@@ -1,0 +1,4 @@
+public enum RANK_TYPE
+{
+	Today,
+}

@@ -1,0 +1,5 @@
+public enum TASKSTATE
+{
+	unfinish,
+	finish,
+}

@@ -1,0 +1,7 @@
+// Stand-in for the FingerGestures plugin: the event a finger down hands to the object under it.
+using UnityEngine;
+
+public class FingerDownEvent
+{
+	public GameObject Selection;
+}
