@@ -64,7 +64,7 @@ public static class Scenes
 	static void SoundManager()
 	{
 		GameObject sound = Go("SoundManager", null);
-		sound.AddComponent<AudioSource>().Play();
+		sound.AddComponent<AudioSource>();
 		sound.AddComponent<SoundController>();
 	}
 

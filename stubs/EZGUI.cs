@@ -1,4 +1,4 @@
-// Stand-in for the EZGUI animation plugin: tweens of a transform that call their delegates.
+// Stand-in for the EZGUI animation plugin: tweens of a transform that call their end delegate.
 using System;
 using UnityEngine;
 
@@ -14,7 +14,7 @@ public class EZAnimation
 	private Action<Vector3> m_Set;
 	private Interpolator m_Interpolator;
 	private float m_Elapsed, m_Duration, m_Delay;
-	private CompletionDelegate m_StartDel, m_EndDel;
+	private CompletionDelegate m_EndDel;
 
 	public static Interpolator GetInterpolator(EASING_TYPE type)
 	{
@@ -29,9 +29,9 @@ public class EZAnimation
 		};
 	}
 
-	protected static EZAnimation Do(GameObject go, Vector3 from, Vector3 to, Action<Vector3> set, Interpolator interp, float duration, float delay, CompletionDelegate startDel, CompletionDelegate endDel)
+	protected static EZAnimation Do(GameObject go, Vector3 from, Vector3 to, Action<Vector3> set, Interpolator interp, float duration, float delay, CompletionDelegate endDel)
 	{
-		EZAnimation a = new EZAnimation { m_Target = go, m_Start = from, m_Delta = to - from, m_Set = set, m_Interpolator = interp, m_Duration = duration, m_Delay = delay, m_StartDel = startDel, m_EndDel = endDel };
+		EZAnimation a = new EZAnimation { m_Target = go, m_Start = from, m_Delta = to - from, m_Set = set, m_Interpolator = interp, m_Duration = duration, m_Delay = delay, m_EndDel = endDel };
 		Host.AddTween(a.Step);
 		return a;
 	}
@@ -39,7 +39,6 @@ public class EZAnimation
 	bool Step()
 	{
 		if(m_Target == null) return true;
-		if(m_Elapsed < m_Delay && m_Elapsed + Time.deltaTime >= m_Delay && m_StartDel != null) m_StartDel(this);
 		m_Elapsed += Time.deltaTime;
 		float t = Math.Min(m_Elapsed - m_Delay, m_Duration);
 		if(t < 0) return false;
@@ -54,7 +53,7 @@ public class AnimateScale : EZAnimation
 {
 	public static EZAnimation Do(GameObject go, ANIM_MODE mode, Vector3 to, Interpolator interp, float duration, float delay, CompletionDelegate startDel, CompletionDelegate endDel)
 	{
-		return Do(go, go.transform.localScale, to, v => go.transform.localScale = v, interp, duration, delay, startDel, endDel);
+		return Do(go, go.transform.localScale, to, v => go.transform.localScale = v, interp, duration, delay, endDel);
 	}
 }
 
@@ -62,7 +61,7 @@ public class AnimatePosition : EZAnimation
 {
 	public static EZAnimation Do(GameObject go, ANIM_MODE mode, Vector3 to, Interpolator interp, float duration, float delay, CompletionDelegate startDel, CompletionDelegate endDel)
 	{
-		return Do(go, go.transform.localPosition, to, v => go.transform.localPosition = v, interp, duration, delay, startDel, endDel);
+		return Do(go, go.transform.localPosition, to, v => go.transform.localPosition = v, interp, duration, delay, endDel);
 	}
 }
 
@@ -70,6 +69,6 @@ public class AnimateRotation : EZAnimation
 {
 	public static EZAnimation Do(GameObject go, ANIM_MODE mode, Vector3 to, Interpolator interp, float duration, float delay, CompletionDelegate startDel, CompletionDelegate endDel)
 	{
-		return Do(go, go.transform.eulerAngles, to, v => go.transform.eulerAngles = v, interp, duration, delay, startDel, endDel);
+		return Do(go, go.transform.eulerAngles, to, v => go.transform.eulerAngles = v, interp, duration, delay, endDel);
 	}
 }

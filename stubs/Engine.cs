@@ -261,9 +261,7 @@ namespace UnityEngine
 	// The device's speaker: what it plays is printed.
 	public class AudioSource : Component
 	{
-		public bool isPlaying;
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; Debug.Log("music stopped"); }
+		public void Stop() { Debug.Log("music stopped"); }
 		public void PlayOneShot(AudioClip clip) { Debug.Log("sound " + clip.name); }
 	}
 
