@@ -11,8 +11,9 @@ public static class Program
 	{
 		using(GameServer server = new GameServer(NetConfig.NetAddDiamondAdress))
 		{
+			// The menu's first half second: it builds the chosen role and pet 0.2 s after it loads.
 			Scenes.Menu();
-			Host.Step();
+			Host.Wait(0.5f);
 			string line;
 			while((line = Console.ReadLine()) != null)
 			{
