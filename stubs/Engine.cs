@@ -139,7 +139,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Host.s_Invokes.Add(new KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>(Time.time + time, new KeyValuePair<MonoBehaviour, string>(this, methodName)));
+			Host.s_Invokes.Add((Time.time + time, this, methodName));
 		}
 
 		internal override Component Copy()
