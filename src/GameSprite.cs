@@ -321,7 +321,9 @@ public class GameSprite : MonoBehaviour
 							}
 						}
 					}
-					// Destroyed even when no row matches ChangeID, so the sprite just vanishes.
+					// Destroyed even when no row matches ChangeID, so the sprite just vanishes. Destroy
+					// waits for the frame's end, so CanChange keeps later physics steps from swapping again.
+					CanChange = false;
 					Destroy(gameObject);
 				}
 			}
@@ -346,6 +348,7 @@ public class GameSprite : MonoBehaviour
 							}
 						}
 					}
+					CanChange = false;
 					Destroy(gameObject);
 				}
 			}
@@ -514,6 +517,7 @@ public class GameSprite : MonoBehaviour
 			}
 			if(ActorType == "Goodie")
 			{
+				gameObject.collider.enabled = false;
 				PlayerBase.RecodeEatCount(gameObject);
 				float MarkT = 0;
 				if(Feature == "Star")

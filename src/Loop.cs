@@ -159,7 +159,7 @@ public class Loop : MonoBehaviour {
 		}
 
 		//若无Equip 就不能生成 在游戏中使用是无效的
-		if (GameObject.Find(PetPrefabName + "(Clone)") != null && PetID == 0) {
+		if (GameObject.Find(PetPrefabName + "(Clone)") != null && PetID == 0 && pet == null) {
 			Destroy(GameObject.Find(PetPrefabName + "(Clone)"));
 		}
 	}
@@ -179,8 +179,8 @@ public class Loop : MonoBehaviour {
 				GameObject Pet = Resources.Load(PetFolder + PetPrefabName, typeof(GameObject)) as GameObject;
 				GameObject thePet = Instantiate(Pet, Player.transform.position + Vector3.left * 2f + Vector3.down * 1f, Quaternion.identity) as GameObject;
 				pet = thePet;
-				// PetID is cleared after spawning, so a later Init skips the pet lookup and the
-				// check in FixedUpdate does not respawn it.
+				// PetID is cleared after spawning, so a later Init skips the pet lookup and keeps
+				// this pet, and the successor swap in FixedUpdate does not respawn it.
 				PetID = 0;
 			}
 
@@ -278,7 +278,6 @@ public class Loop : MonoBehaviour {
 
 		//Change Back//////////
 		if (Time.time - GameData._BigStartTime > GameData._BigTime
-		    && Time.time - GameData._BigStartTime < GameData._BigTime + 0.1f
 		    && GameObject.Find(PlayerBigPrefabName + "(Clone)") != null) {
 
 			// The normal form reappears where the giant form was, using the CatPos taken here.

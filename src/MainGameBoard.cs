@@ -188,7 +188,8 @@ public class MainGameBoard : MonoBehaviour
 				hao_obj.SetActive(false);
 			}
 			// Init destroys the role and pet and rebuilds them 0.2 seconds later. m_Role below is
-			// the old instance, not the new one.
+			// the old instance, not the new one, and is gone if the board was shown again before
+			// the rebuild.
 			Init();//初始化
 			
 			#region 动画处理
@@ -232,7 +233,10 @@ public class MainGameBoard : MonoBehaviour
 				MainGameManager.getInstance().RemoveLock//关键参数
 				);
 			#endregion
+			if(m_Role != null)
+			{
 			m_Role.SetActive(true);
+			}
 		}
 		else
 		{

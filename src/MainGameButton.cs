@@ -66,7 +66,7 @@ public class MainGameButton : MonoBehaviour
 		case "RankButton":
 			// The ranking board opens only in the TestNeting callback, which ignores the reply
 			// body.
-			NetBase net=new NetBase(NetConfig.NetAddDiamondAdress);
+			NetBase net=new NetBase(NetConfig.NetRankAdress);
 			net.AddValue("userId",PlayerData.getInstance().m_guid);
 			net.m_func=TestNeting;
 			net.send(false);
@@ -117,12 +117,14 @@ public class MainGameButton : MonoBehaviour
 			{
 				using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 				{
-					AndroidJavaClass payClass = new AndroidJavaClass("com.Mammoth.KuiBa.PayClass");
-					payClass.CallStatic("moreGame");
+					using(AndroidJavaClass payClass = new AndroidJavaClass("com.Mammoth.KuiBa.PayClass"))
+					{
+						payClass.CallStatic("moreGame");
+					}
 				}
 			}
 		
-			Application.OpenURL("play.cn");
+			Application.OpenURL("http://play.cn");
 			break;
 		}
 		// The click sound also plays for unmatched names, but not for clicks blocked by the lock.

@@ -1,9 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// The game server's addresses, from the setting file Resources/Data/NetConfig.
+/// The game server's addresses, under the server named by the setting file Resources/Data/NetConfig.
 /// </summary>
 public class NetConfig
 {
-	public static string NetAddDiamondAdress = (Resources.Load("Data/NetConfig") as TextAsset).text.Trim();
+	private static string m_Server = (Resources.Load("Data/NetConfig") as TextAsset).text.Trim();
+	public static string NetAddDiamondAdress = m_Server + "AddDiamond";
+	public static string NetRankAdress = m_Server + "Rank";
 }

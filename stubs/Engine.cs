@@ -75,7 +75,12 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
-		public void SetActive(bool value) { m_Active = value; }
+		// A destroyed object throws, as in Unity.
+		public void SetActive(bool value)
+		{
+			if(IsDestroyed) throw new System.InvalidOperationException("The GameObject " + name + " has been destroyed");
+			m_Active = value;
+		}
 
 		public T GetComponent<T>() where T : Component
 		{

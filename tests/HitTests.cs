@@ -20,9 +20,9 @@ public class HitTests
 		Assert.Null(Go("Star1/Body"));
 		Assert.DoesNotContain("sound", Output(() => Hit("Star1")));
 		Hit("Sugar1");
-		Assert.Equal(14 + 14 + 25, GameData._OnceGameMark);
+		Assert.Equal(14 + 25, GameData._OnceGameMark);
 		Hit("Coin1");
-		Assert.Equal(14 + 14 + 25 + 3, GameData._OnceGameMark);
+		Assert.Equal(14 + 25 + 3, GameData._OnceGameMark);
 		Host.Wait(2.1f);
 		Assert.Null(Go("Star1"));
 	}
@@ -90,9 +90,10 @@ public class HitTests
 		GameData._GoldStartTime = Time.time;
 		Go("Bird1").transform.position = new Vector3(1, 0, 0);
 		Go("Bird2").transform.position = new Vector3(5, 0, 0);
+		Host.Send(Go("Bird1"), "FixedUpdate");
 		Host.Step();
 		Assert.Null(Go("Bird1"));
-		Assert.NotNull(Go("Star(Clone)"));
+		Assert.Single(Object.FindObjectsOfType(typeof(GameSprite)), s => s.name == "Star(Clone)");
 		Assert.NotNull(Go("Bird2"));
 		GameData._Gold = false;
 		GameData._Bad = true;

@@ -49,6 +49,8 @@ public class MenuTests
 		Assert.True(Board.gameObject.activeSelf);
 		Assert.True(Board.hao_obj.activeSelf);
 		Assert.False(GameManager.getInstance().OpUnLock);
+		Host.Step();
+		MainGameManager.getInstance().Show(true, null);
 		Host.Wait(0.3f);
 		Assert.True(GameManager.getInstance().OpUnLock);
 		Assert.Equal("Tiger", Board.m_NameLabel.text);
@@ -107,10 +109,10 @@ public class MenuTests
 	public void RankButtonSendsTheGuidAndOpensTheRankBoard()
 	{
 		Menu();
-		using(GameServer server = new GameServer(NetConfig.NetAddDiamondAdress))
+		using(GameServer server = new GameServer(NetConfig.NetRankAdress))
 		{
 			Click("RankButton");
-			Assert.Equal("/AddDiamond?userId=" + PlayerData.getInstance().m_guid, server.m_Requests.Single());
+			Assert.Equal("/Rank?userId=" + PlayerData.getInstance().m_guid, server.m_Requests.Single());
 		}
 		Assert.True(RankManager.getInstance().m_Board.gameObject.activeSelf);
 		Assert.Equal(RANK_TYPE.Today, RankManager.getInstance().m_Board.m_Type);
@@ -148,6 +150,6 @@ public class MenuTests
 		Menu();
 		string output = Output(() => Click("UrlButton"));
 		Assert.Contains(".moreGame()", output);
-		Assert.Contains("OpenURL play.cn", output);
+		Assert.Contains("OpenURL http://play.cn", output);
 	}
 }
