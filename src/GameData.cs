@@ -18,7 +18,7 @@ public class GameData : MonoBehaviour
 	#region Run
 	public static bool _GameStart, _GamePause, _GameDiePause, _GameLose, _DebugMode;
 	public static bool _GameShake = true;
-	public static bool _Running, _BeginRunning, _DieRunning, _DeadNexgRunning, _HasDeadNextRunning;
+	public static bool _Running, _BeginRunning, _DieRunning, _DeadNextRunning, _HasDeadNextRunning;
 	public static bool _NoEnemys, _Shell, _Magnet, _Gold, _Bad;
 	public static float _NoEnemysTime = 2f;
 	public static float _NoEnemysStartTime, _ShellStartTime, _ShellTime, _MagnetStartTime, _MagnetTime;
@@ -70,7 +70,7 @@ public class GameData : MonoBehaviour
 	public void Init()
 	{
 		_GameLose = _GameDiePause = false;
-		_Running = _BeginRunning = _DieRunning = _DeadNexgRunning = false;
+		_Running = _BeginRunning = _DieRunning = _DeadNextRunning = false;
 		_NoEnemys = _Shell = _Magnet = _Gold = _Bad = false;
 		_ShellTime = 0;
 		_RunningPlus = _MagnetPlayerPlus = _GoldTimePlus = 0;
@@ -94,7 +94,7 @@ public class GameData : MonoBehaviour
 			_DieRunning = true;
 			break;
 		case RUNNING_TYPE.DEAD_NEXT_RUNNING:
-			_DeadNexgRunning = true;
+			_DeadNextRunning = true;
 			break;
 		}
 	}
@@ -128,7 +128,7 @@ public class GameData : MonoBehaviour
 			return;
 		}
 		
-		_NowSpeed = (_Running || _BeginRunning || _DieRunning || _DeadNexgRunning) ? _RunSpeed : _NormalSpeed;
+		_NowSpeed = (_Running || _BeginRunning || _DieRunning || _DeadNextRunning) ? _RunSpeed : _NormalSpeed;
 		_OnceDistance += _NowSpeed * Time.fixedDeltaTime;
 		
 		if(_NoEnemys && Time.time - _NoEnemysStartTime > _NoEnemysTime)

@@ -108,7 +108,7 @@ public class GameSprite : MonoBehaviour
 		
 		
 		// The pull is faster while dashing (15) than under a magnet alone (7).
-		if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning)
+		if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning)
 		{
 			SuckSpeed = r_SuckSpeed;
 		}
@@ -117,7 +117,7 @@ public class GameSprite : MonoBehaviour
 			SuckSpeed = w_SuckSpeed;
 		}
 		
-		if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning || GameData._Magnet)
+		if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning || GameData._Magnet)
 		{
 			// Enemies are never pulled. The pull also catches anything already behind the player,
 			// because the x difference is then negative.
@@ -147,7 +147,7 @@ public class GameSprite : MonoBehaviour
 		{
 			if(HasInit)
 			{
-				if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning)
+				if(GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning)
 				{
 					// Drift is per physics step, not scaled by time, and grows with run speed, for
 					// example RunSpeed 2 over NormalSpeed 1 doubles it.
@@ -452,7 +452,7 @@ public class GameSprite : MonoBehaviour
 			{
 				// && binds tighter than ||, so the level test applies only when CatId is 1. Shell
 				// or any dash kills the enemy in every form.
-				if(Loop.CatId == 1 && Level < GameData._PlayerLevel || GameData._Shell || GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning)
+				if(Loop.CatId == 1 && Level < GameData._PlayerLevel || GameData._Shell || GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning)
 				{
 					iTween.ShakePosition(Camera.main.gameObject, Vector3.one * 0.2f, 0.5f);
 					if(animation[PrefabName + "_die"] != null)
@@ -489,7 +489,7 @@ public class GameSprite : MonoBehaviour
 					// PlayerLevel in form 1, the enemy neither kills nor dies.
 					if(Level > GameData._PlayerLevel && Loop.CatId == 1 || Loop.CatId == 0)
 					{
-						if(!GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNexgRunning && !GameData._Shell && !GameData._NoEnemys)
+						if(!GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNextRunning && !GameData._Shell && !GameData._NoEnemys)
 						{
 							gameObject.collider.enabled = false;
 							
@@ -609,7 +609,7 @@ public class GameSprite : MonoBehaviour
 					}
 				}
 				
-				if(Feature == "Run" && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNexgRunning && !GameData._GameLose)
+				if(Feature == "Run" && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNextRunning && !GameData._GameLose)
 				{
 					GameData.Running(GameData.RUNNING_TYPE.RUNNING);
 					GameData._RunningLong = RunDistancePlus + GameData._RunningPlus;

@@ -311,7 +311,7 @@ public class Loop : MonoBehaviour {
 		
 		if (CatId == 0) {
 
-			if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning) {
+			if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning) {
 				if (GameObject.Find("RunEffect(Clone)") == null) {
 					
 					if (GameObject.FindGameObjectWithTag("Run") != null) {
@@ -326,7 +326,7 @@ public class Loop : MonoBehaviour {
 		
 		if (CatId == 1) {
 			
-			if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning) {
+			if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning) {
 				if (GameObject.Find("RunEffect_B(Clone)") == null) {
 					
 					if (GameObject.FindGameObjectWithTag("Run") != null) {
@@ -368,7 +368,7 @@ public class Loop : MonoBehaviour {
 			Destroy(GameObject.FindGameObjectWithTag("Shell"));
 		}
 
-		if (!GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNexgRunning && GameObject.FindGameObjectWithTag("Run") != null) {
+		if (!GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNextRunning && GameObject.FindGameObjectWithTag("Run") != null) {
 			Destroy(GameObject.FindGameObjectWithTag("Run"));
 		}
 
@@ -440,8 +440,8 @@ public class Loop : MonoBehaviour {
 			}
 		}
 
-		if (GameData._DeadNexgRunning && GameData._OnceDistance - GameData._RunningStartMeters > GameData._Item_DeadNextRunningLong + GameData._RunningPlus) {
-			GameData._DeadNexgRunning = false;
+		if (GameData._DeadNextRunning && GameData._OnceDistance - GameData._RunningStartMeters > GameData._Item_DeadNextRunningLong + GameData._RunningPlus) {
+			GameData._DeadNextRunning = false;
 			
 			if (CatId == 0) {
 				GameData._NoEnemys = true;

@@ -18,11 +18,11 @@ public class Shell : MonoBehaviour {
 
 		// The shield collider is off during any dash or enemy-free period, so it is not used up
 		// while enemies cannot hurt the player.
-		if (GameData._Running || GameData._DieRunning || GameData._BeginRunning || GameData._DeadNexgRunning || GameData._NoEnemys) {
+		if (GameData._Running || GameData._DieRunning || GameData._BeginRunning || GameData._DeadNextRunning || GameData._NoEnemys) {
 			gameObject.collider.enabled = false;
 		}
 
-		if (!GameData._Running && !GameData._DieRunning && !GameData._BeginRunning && !GameData._DeadNexgRunning && !GameData._NoEnemys) {
+		if (!GameData._Running && !GameData._DieRunning && !GameData._BeginRunning && !GameData._DeadNextRunning && !GameData._NoEnemys) {
 			gameObject.collider.enabled = true;
 		}
     }

@@ -74,7 +74,7 @@ public class up : MonoBehaviour {
 			cat = GameObject.Find(Loop.PlayerBigPrefabName + "(Clone)");
 		}
 		
-		if (flag && cat != null && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNexgRunning) {
+		if (flag && cat != null && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNextRunning) {
 
 			// Velocity v = 4.1 × 0.8 + 0.5 × g × t; with g = -60 it reaches 0 after about 0.11 s
 			// and is clamped at MaxDownSpeed (-10).
@@ -90,13 +90,13 @@ public class up : MonoBehaviour {
 		}
 
 		// After landing, the weaker -15 gravity applies until the next tap restores myGravity.
-		if (ground && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNexgRunning) {
+		if (ground && !GameData._Running && !GameData._BeginRunning && !GameData._DieRunning && !GameData._DeadNextRunning) {
 			flag = false;
 			Physics.gravity = new Vector3(0, -15, 0);
 		}
 
 		//Finish
-		if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNexgRunning) {
+		if (GameData._Running || GameData._BeginRunning || GameData._DieRunning || GameData._DeadNextRunning) {
 			flag = false;
 			ground = false;
 		}

@@ -176,10 +176,10 @@ public class HitTests
 		Hit("Bird1");
 		Host.Wait(2.2f);
 		Assert.Equal("Cat2N(Clone)", Player.name);
-		Assert.Equal(new object[] { 2, 6f, true, false, false }, new object[] { Loop.PlayerID, GameData._NormalSpeed, GameData._DeadNexgRunning, GameData._GameLose, ReviveShown });
+		Assert.Equal(new object[] { 2, 6f, true, false, false }, new object[] { Loop.PlayerID, GameData._NormalSpeed, GameData._DeadNextRunning, GameData._GameLose, ReviveShown });
 		Assert.Contains("Item302 used", Labels());
 		Host.Wait(2.3f);
-		Assert.False(GameData._DeadNexgRunning);
+		Assert.False(GameData._DeadNextRunning);
 		GameData._NoEnemys = false;
 		Hit("Bird2");
 		Host.Wait(2.2f);
