@@ -11,18 +11,18 @@ public class Test : MonoBehaviour
 	void Update () 
 	{
 		// Invoke is queued every frame, so after 2 s these calls repeat each frame.
-		Invoke("aaa", 2);
-		Invoke("bbb", 3);
+		Invoke("HideBody", 2);
+		Invoke("ShowParticles", 3);
 	}
 	
-	void aaa()
+	void HideBody()
 	{
 		// Throws if there is no Body child.
 		GameObject GObody = gameObject.transform.FindChild("Body").gameObject;
 		GObody.SetActive(false);
 	}
 	
-	void bbb()
+	void ShowParticles()
 	{
 		GameObject Particles = gameObject.transform.FindChild("Particles").gameObject;
 		Particles.SetActive(true);
