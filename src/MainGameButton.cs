@@ -64,11 +64,11 @@ public class MainGameButton : MonoBehaviour
 			MainGameManager.getInstance().m_Board.unFinishObj.SetActive(true);
 			break;
 		case "RankButton":
-			// The ranking board opens only in the TestNeting callback, which ignores the reply
+			// The ranking board opens only in the ShowRankBoard callback, which ignores the reply
 			// body.
 			NetBase net=new NetBase(NetConfig.NetRankAdress);
 			net.AddValue("userId",PlayerData.getInstance().m_guid);
-			net.m_func=TestNeting;
+			net.m_func=ShowRankBoard;
 			net.send(false);
 				Debug.Log("RankButton");
 			break;
@@ -150,7 +150,7 @@ public class MainGameButton : MonoBehaviour
 
 
 
-	private void TestNeting(string Json)
+	private void ShowRankBoard(string Json)
 	{
 		RankManager.getInstance().Show(true,RANK_TYPE.Today);
 	}
