@@ -314,9 +314,9 @@ public class GameSprite : MonoBehaviour
 						{
 							if(GlobalConfigData._Goodies[i].ID == ChangeID)
 							{
-								GameObject One = Resources.Load(GoodiesFolder + GlobalConfigData._Goodies[i].PrefabName, typeof(GameObject)) as GameObject;
-								GameObject one = (GameObject)Instantiate(One, gameObject.transform.position, Quaternion.identity);
-								one.GetComponent<GameSprite>().UpDownFlag = UpDownFlag;
+								GameObject prefab = Resources.Load(GoodiesFolder + GlobalConfigData._Goodies[i].PrefabName, typeof(GameObject)) as GameObject;
+								GameObject goodie = (GameObject)Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+								goodie.GetComponent<GameSprite>().UpDownFlag = UpDownFlag;
 								break;
 							}
 						}
@@ -341,9 +341,9 @@ public class GameSprite : MonoBehaviour
 						{
 							if(GlobalConfigData._Enemys[i].ID == ChangeID)
 							{
-								GameObject OneTwo = Resources.Load(EnemysFolder + GlobalConfigData._Enemys[i].PrefabName, typeof(GameObject)) as GameObject;
-								GameObject oneTwo = (GameObject)Instantiate(OneTwo, gameObject.transform.position, Quaternion.identity);
-								oneTwo.GetComponent<GameSprite>().UpDownFlag = UpDownFlag;
+								GameObject prefab = Resources.Load(EnemysFolder + GlobalConfigData._Enemys[i].PrefabName, typeof(GameObject)) as GameObject;
+								GameObject enemy = (GameObject)Instantiate(prefab, gameObject.transform.position, Quaternion.identity);
+								enemy.GetComponent<GameSprite>().UpDownFlag = UpDownFlag;
 								break;
 							}
 						}

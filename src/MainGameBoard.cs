@@ -130,11 +130,11 @@ public class MainGameBoard : MonoBehaviour
 		UnityEngine.Object.Destroy(m_Role);//先删除已有
 		// Only the first player config whose ID matches is created. If none matches, m_Role stays
 		// destroyed and Show(true) would fail on it.
-		foreach(GlobalConfigData.Player ppp in GlobalConfigData._Players)
+		foreach(GlobalConfigData.Player player in GlobalConfigData._Players)
 		{
-			if(PlayerData.getInstance().m_CurrentSelectRoleID == ppp.ID)
+			if(PlayerData.getInstance().m_CurrentSelectRoleID == player.ID)
 			{
-				UnityEngine.Object p = Resources.Load("UI_Prefabs/"+ppp.PrefabName);//先读取路径
+				UnityEngine.Object p = Resources.Load("UI_Prefabs/"+player.PrefabName);//先读取路径
 				m_Role = UnityEngine.Object.Instantiate(p) as GameObject;//实例化该物件
 				// Z is fixed at 5 for depth, and only the x and y of m_RolePos are used.
 				m_Role.transform.localPosition = new Vector3(m_RolePos.x,m_RolePos.y,5);//设置位置
@@ -151,11 +151,11 @@ public class MainGameBoard : MonoBehaviour
 		// A pet ID of 0 means no pet, so nothing is created.
 		if(PlayerData.getInstance().m_CurrentSelectPetID !=0)
 		{
-		foreach(GlobalConfigData.Pet ppp in GlobalConfigData._Pets)
+		foreach(GlobalConfigData.Pet pet in GlobalConfigData._Pets)
 		{
-			if(PlayerData.getInstance().m_CurrentSelectPetID == ppp.ID)
+			if(PlayerData.getInstance().m_CurrentSelectPetID == pet.ID)
 			{
-			UnityEngine.Object p = Resources.Load("UI_Prefabs/"+ppp.PrefabName);//先读取路径
+			UnityEngine.Object p = Resources.Load("UI_Prefabs/"+pet.PrefabName);//先读取路径
 			m_Pet = UnityEngine.Object.Instantiate(p) as GameObject;//实例化该物件
 			m_Pet.transform.localPosition = new Vector3(m_PetPos.x,m_PetPos.y,5);//设置位置
 			Loop.PetID = PlayerData.getInstance().m_CurrentSelectPetID;

@@ -70,11 +70,11 @@ public class PlayerData
 	
 	public D_PlayerElement GetPlayerInformation(int id)
 	{
-		foreach(D_PlayerElement ppp in GlobalConfigData._Players)
+		foreach(D_PlayerElement player in GlobalConfigData._Players)
 		{
-			if(ppp.ID == id)
+			if(player.ID == id)
 			{
-				return ppp;
+				return player;
 			}
 		}
 		return null;

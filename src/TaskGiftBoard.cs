@@ -58,10 +58,10 @@ public class TaskGiftBoard : MonoBehaviour
 	
 	void _init()
 	{
-		GrowTaskGiftData ggg = TaskData.m_GrowTaskGiftList[PlayerData.getInstance().m_GrowTaskGiftIndex];
-		m_TipsLabel.text = UiProperties.GetDict(ggg.m_GiftTipsKey);
-		m_NumLabel.text = "X "+ggg.m_RewardDiamonds.ToString();
-		m_ProgressLabel.text = PlayerData.getInstance().m_FinishTaskNum.ToString()+"/"+ggg.m_TaskNum.ToString();
+		GrowTaskGiftData gift = TaskData.m_GrowTaskGiftList[PlayerData.getInstance().m_GrowTaskGiftIndex];
+		m_TipsLabel.text = UiProperties.GetDict(gift.m_GiftTipsKey);
+		m_NumLabel.text = "X "+gift.m_RewardDiamonds.ToString();
+		m_ProgressLabel.text = PlayerData.getInstance().m_FinishTaskNum.ToString()+"/"+gift.m_TaskNum.ToString();
 		// The last gift is never claimable. Progress is reset to 0 after the label has already
 		// shown the old value.
 		if(PlayerData.getInstance().m_GrowTaskGiftIndex>=TaskData.m_GrowTaskGiftList.Count-1)
@@ -73,7 +73,7 @@ public class TaskGiftBoard : MonoBehaviour
 		}
 		else
 		{
-		if(PlayerData.getInstance().m_FinishTaskNum>=ggg.m_TaskNum)
+		if(PlayerData.getInstance().m_FinishTaskNum>=gift.m_TaskNum)
 		{
 			m_UnFinishIcon.SetActive(false);
 			m_GetRewardButton.GetComponent<BoxCollider>().enabled = true;
@@ -85,8 +85,8 @@ public class TaskGiftBoard : MonoBehaviour
 			m_GetRewardButton.GetComponent<BoxCollider>().enabled = false;
 			// Fill fraction, for example 3 finished out of 5 gives a bar clipped to 0.6 width.
 			// m_TaskNum must not be 0.
-			float fff = (float)PlayerData.getInstance().m_FinishTaskNum /(float)ggg.m_TaskNum;
-			m_ProgressBar.ClipRect = new Rect(0,0,fff,1);
+			float progress = (float)PlayerData.getInstance().m_FinishTaskNum /(float)gift.m_TaskNum;
+			m_ProgressBar.ClipRect = new Rect(0,0,progress,1);
 		}
 		}
 	}
