@@ -71,10 +71,10 @@ public class MainGameBoard : MonoBehaviour
 			m_OpenUrlButton.SetActive(true);
 		}
 		ReFreshTask();//刷新任务界面
-        // Old models are destroyed now, and new ones are built 0.2 seconds later by _invko.
+        // Old models are destroyed now, and new ones are built 0.2 seconds later by _invokeReFreshMod.
         UnityEngine.Object.Destroy(m_Role);//删除角色
 		UnityEngine.Object.Destroy(m_Pet);//删除宠物
-		Invoke("_invko",0.2f);
+		Invoke("_invokeReFreshMod",0.2f);
 	}
 
 	
@@ -115,7 +115,7 @@ public class MainGameBoard : MonoBehaviour
 	/// Runs through Invoke 0.2 seconds after Init, so the Destroy calls made there have already
 	/// taken effect.
 	/// </summary>
-	void _invko()//延迟刷新角色，保证物件创造
+	void _invokeReFreshMod()//延迟刷新角色，保证物件创造
 	{
 		ReFreshMod();//调用代码创造角色
 	}
@@ -240,7 +240,7 @@ public class MainGameBoard : MonoBehaviour
 		}
 		else
 		{
-			// The role and pet may not exist yet if hiding happens before _invko has run.
+			// The role and pet may not exist yet if hiding happens before _invokeReFreshMod has run.
 			if(m_Role != null)
 			{
 			m_Role.SetActive(false);
