@@ -1,5 +1,3 @@
-using ProtoMessage;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -95,10 +93,9 @@ public class Loop : MonoBehaviour {
     }
 
 	public void Init() {
-		List<D_PlayerElement> _Players = GlobalConfigData._Players;
 		// Only the first entry whose ID matches PlayerID is applied; if none matches, the names
 		// and speeds from the previous Init stay in place.
-		if (_Players.Count > 0) {
+		if (GlobalConfigData._Players.Count > 0) {
 			for (int i = 0; i < GlobalConfigData._Players.Count; i ++) {
 				if (GlobalConfigData._Players[i].ID == PlayerID) {
 					PlayerPrefabName = GlobalConfigData._Players[i].PrefabName;
@@ -148,8 +145,7 @@ public class Loop : MonoBehaviour {
 			}
 		}
 
-		List<D_PetElement> _Petlist = GlobalConfigData._Pets;
-		if (_Petlist.Count > 0 && PetID != 0) {
+		if (GlobalConfigData._Pets.Count > 0 && PetID != 0) {
 			for (int i = 0; i < GlobalConfigData._Pets.Count; i ++) {
 				if (GlobalConfigData._Pets[i].ID == PetID) {
 					PetPrefabName = GlobalConfigData._Pets[i].PrefabName;
@@ -177,8 +173,7 @@ public class Loop : MonoBehaviour {
 
 			if (GameObject.Find(PetPrefabName + "(Clone)") == null && PetID != 0) {
 				GameObject Pet = Resources.Load(PetFolder + PetPrefabName, typeof(GameObject)) as GameObject;
-				GameObject thePet = Instantiate(Pet, Player.transform.position + Vector3.left * 2f + Vector3.down * 1f, Quaternion.identity) as GameObject;
-				pet = thePet;
+				pet = Instantiate(Pet, Player.transform.position + Vector3.left * 2f + Vector3.down * 1f, Quaternion.identity) as GameObject;
 				// PetID is cleared after spawning, so a later Init skips the pet lookup and keeps
 				// this pet, and the successor swap in FixedUpdate does not respawn it.
 				PetID = 0;
@@ -297,7 +292,7 @@ public class Loop : MonoBehaviour {
 			GameObject prefab = Resources.Load(EffectFolder + "ShellEffect", typeof(GameObject)) as GameObject;
 			// Assumes an object tagged "Player" exists at this point; if none is found this
 			// throws.
-			GameObject Shell = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+			Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 		}
 
 		if (CatId == 1 && GameData._Shell && GameObject.Find("ShellEffect_B(Clone)") == null) {
@@ -306,7 +301,7 @@ public class Loop : MonoBehaviour {
 			}
 
 			GameObject prefab = Resources.Load(EffectFolder + "ShellEffect_B", typeof(GameObject)) as GameObject;
-			GameObject Shell = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+			Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 		}
 		
 		if (CatId == 0) {
@@ -319,7 +314,7 @@ public class Loop : MonoBehaviour {
 					}
 					
 					GameObject prefab = Resources.Load(EffectFolder + "RunEffect", typeof(GameObject)) as GameObject;
-					GameObject Shell = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+					Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 				}
 			}
 		}
@@ -334,7 +329,7 @@ public class Loop : MonoBehaviour {
 					}
 					
 					GameObject prefab = Resources.Load(EffectFolder + "RunEffect_B", typeof(GameObject)) as GameObject;
-					GameObject Shell = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+					Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 				}
 			}
 		}
@@ -346,7 +341,7 @@ public class Loop : MonoBehaviour {
 			}
 
 			GameObject prefab = Resources.Load(EffectFolder + "MagnetEffect", typeof(GameObject)) as GameObject;
-			GameObject Magnet = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+			Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 
 			MagnetStartTime = Time.time;
 
@@ -358,7 +353,7 @@ public class Loop : MonoBehaviour {
 			}
 
 			GameObject prefab = Resources.Load(EffectFolder + "MagnetEffect_B", typeof(GameObject)) as GameObject;
-			GameObject Magnet = Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity) as GameObject;
+			Instantiate(prefab, GameObject.FindGameObjectWithTag("Player").transform.position, Quaternion.identity);
 
 			MagnetStartTime = Time.time;
 		}
