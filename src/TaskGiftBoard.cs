@@ -85,7 +85,7 @@ public class TaskGiftBoard : MonoBehaviour
 			m_GetRewardButton.GetComponent<BoxCollider>().enabled = false;
 			// Fill fraction, for example 3 finished out of 5 gives a bar clipped to 0.6 width.
 			// m_TaskNum must not be 0.
-			float progress = (float)PlayerData.getInstance().m_FinishTaskNum /(float)gift.m_TaskNum;
+			float progress = (float)PlayerData.getInstance().m_FinishTaskNum /gift.m_TaskNum;
 			m_ProgressBar.ClipRect = new Rect(0,0,progress,1);
 		}
 		}
